@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Window that adds no behaviour of its own beyond UIWindow.
+/// </summary>
+public class UIRiddle : UIWindow
+{
+}
