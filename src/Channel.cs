@@ -1,0 +1,6 @@
+public enum Channel
+{
+    GooglePlay,
+    TalentWalker,
+    RalsaVio,
+}

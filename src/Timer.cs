@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public static class Timer
+{
+    public static float GetSysTimeSinceStartUp()
+    {
+        return Time.realtimeSinceStartup;
+    }
+}
