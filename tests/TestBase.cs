@@ -18,7 +18,36 @@ public abstract class TestBase
         FrameDriver.Reset();
         PlayerPrefs.DeleteAll();
         GameEnviroment.Instance = new GameEnviroment();
+        GlobalVars.InitFinished = false;
+        GlobalVars.CurAppFlow = TAppFlow.Map;
+        GlobalVars.InMapNeedPopWindowQueue.Clear();
         Console.SetOut(Log);
+    }
+
+    /// <summary>The host's scene (as the example builds it) with the launcher, run for the frames that loading takes.</summary>
+    protected static void StartGame(bool withBannerBar = false, int frames = 6)
+    {
+        GameObject root = new GameObject("NGUIRootUI");
+        GameObject bottom = new GameObject("BottomAnchor");
+        bottom.transform.parent = root.transform;
+        new GameObject("CenterAnchor").transform.parent = root.transform;
+        if (withBannerBar)
+        {
+            GameObject bar = new GameObject("BannerBar");
+            bar.transform.parent = bottom.transform;
+            bar.SetActive(false);
+            GameObject barSprite = new GameObject("BannerBar");
+            barSprite.transform.parent = bar.transform;
+            barSprite.AddComponent<UISprite>();
+        }
+        new GameObject("AppLauncher").AddComponent<CookyAppLaucher>();
+        FrameDriver.RunFrames(frames);
+    }
+
+    /// <summary>Player data of someone who has reached the given stage, three stars on each stage before it.</summary>
+    protected static void SaveStagesPassed(int stages)
+    {
+        PlayerPrefs.SetString("StageStars", string.Join(",", System.Linq.Enumerable.Repeat(3, stages)));
     }
 
     /// <summary>A GameObject with T on it, set up and then run for one frame.</summary>

@@ -1,0 +1,4 @@
+public class NotificationItem
+{
+    public string Message;
+}

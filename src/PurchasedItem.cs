@@ -1,0 +1,5 @@
+public enum PurchasedItem
+{
+    None,
+    Item_OpenRiddle,
+}

@@ -1,0 +1,8 @@
+public enum TAppFlow
+{
+    Map,
+    ChallengeScreen,
+    GameMode_Challenge,
+    GameMode_Normal,
+    GameMode_Riddle,
+}

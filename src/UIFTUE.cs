@@ -1,0 +1,6 @@
+/// <summary>
+/// The tutorial window.
+/// </summary>
+public class UIFTUE : UIWindow
+{
+}

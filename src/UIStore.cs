@@ -1,0 +1,9 @@
+public class UIStore : UIWindow
+{
+    public enum StoreTab
+    {
+        COIN,
+    }
+
+    public StoreTab CurTab;
+}
