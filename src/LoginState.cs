@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// The map state: it opens the map and shows one pop-up window at a time over it.
 /// </summary>
@@ -12,9 +14,15 @@ public class LoginState
         Instance = this;
     }
 
+    /// <summary>
+    /// Opens the map and its UI; the UI checks its pop-ups once the map shows.
+    /// </summary>
     public void Enter()
     {
         GlobalVars.CurAppFlow = TAppFlow.Map;
+        new GameObject("Map").AddComponent<CookyMapController>();
+        MapUI mapUI = UIWindowManager.Singleton.CreateWindow<CookyMapUI>("MapUI", UIWindowManager.Anchor.Bottom, true, false);
+        mapUI.CheckPopUpWindow(MapController.Instance.ShowMap());
     }
 
     public UIWindow GetPopUpWindow()

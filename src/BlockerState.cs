@@ -1,0 +1,6 @@
+public enum BlockerState
+{
+    Locked,
+    Available,
+    Passed,
+}
