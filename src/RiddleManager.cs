@@ -141,6 +141,54 @@ public class RiddleManager
         Debug.Log("Riddle " + level + ": box opened, " + m_rules[level - 1].RewardCoins + " coins");
     }
 
+    public void GetSubLevelStar(int level, out int star1, out int star2, out int star3)
+    {
+        star1 = DB.GetInt("RiddleStar" + level + "_1");
+        star2 = DB.GetInt("RiddleStar" + level + "_2");
+        star3 = DB.GetInt("RiddleStar" + level + "_3");
+    }
+
+    // Friends help through the social service, which gives none here.
+    public List<CloudFriendData> GetHelpedFriends()
+    {
+        return new List<CloudFriendData>();
+    }
+
+    public int GetHelpFriendCount()
+    {
+        return GetHelpedFriends().Count;
+    }
+
+    public HashSet<string> GetRecievedHelpFriends(int level)
+    {
+        return new HashSet<string>();
+    }
+
+    /// <summary>
+    /// Makes level the current riddle: an opening box can be sped up, a box that can open starts
+    /// its countdown, and any other riddle is played with the riddle windows.
+    /// </summary>
+    public void OnRiddleStageClick(int level)
+    {
+        CurStageNum = level;
+        LevelState state = GetLevelState(level);
+        if (state == LevelState.OPENING)
+        {
+            LoginState.Instance.PopUpWindow(UIWindowManager.Singleton.GetUIWindow<UIRiddleReduceTime>());
+        }
+        else if (state == LevelState.CAN_OPEN)
+        {
+            DB.SetLong(BoxEndKey(level), DateTime.Now.AddHours(GetCurrentRuleData().CountDownHours).Ticks);
+        }
+        else
+        {
+            GlobalVars.CurAppFlow = TAppFlow.GameMode_Riddle;
+            UIWindowManager.Singleton.GetUIWindow<UIRiddle>().ShowWindow();
+            UIWindowManager.Singleton.GetUIWindow<UIRiddleBottom>().ShowWindow();
+            Debug.Log("Riddle " + level + ": play");
+        }
+    }
+
     /// <summary>
     /// Gives the reward of each box whose countdown has ended.
     /// </summary>
