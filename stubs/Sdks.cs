@@ -27,8 +27,6 @@ namespace Facebook.Unity
 
 public enum LogSeverity
 {
-    Log,
-    LogWarning,
     LogError,
 }
 
@@ -66,8 +64,7 @@ namespace GameAnalyticsSDK
 {
     public enum GAResourceFlowType
     {
-        Source = 1,
-        Sink = 2,
+        Sink,
     }
 }
 

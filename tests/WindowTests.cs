@@ -20,6 +20,16 @@ public class WindowTests : TestBase
         PlayerPrefs.SetString("RiddleBoxEnd" + riddle, DateTime.Now.AddHours(hours).Ticks.ToString());
     }
 
+    /// <summary>A started game whose first riddle's box opens in the given hours, its speed-up window popped.</summary>
+    private static void OpenSpeedUp(double hours)
+    {
+        SaveStagesPassed(8);
+        PlayerPrefs.SetString("RiddleProgress", "3");
+        SaveBoxOpening(1, hours);
+        StartGame();
+        RiddleManager.Singleton.OnRiddleStageClick(1);
+    }
+
     [Fact]
     public void RiddleListShowsARowPerRiddleAndPlayHandsTheRiddleOn()
     {
@@ -74,12 +84,8 @@ public class WindowTests : TestBase
     [Fact]
     public void SpeedUpShowsTheCostAndOpensNowForCoins()
     {
-        SaveStagesPassed(8);
-        PlayerPrefs.SetString("RiddleProgress", "3");
-        SaveBoxOpening(1, 5);
         PlayerPrefs.SetInt("Coins", 70);
-        StartGame();
-        RiddleManager.Singleton.OnRiddleStageClick(1);
+        OpenSpeedUp(5);
         FrameDriver.Frame();
         const string window = "NGUIRootUI/CenterAnchor/UIRiddleReduceTime/";
         Assert.Equal("60", GameObject.Find(window + "UnlockGoldTxt").GetComponent<UILabel>().text);
@@ -99,12 +105,8 @@ public class WindowTests : TestBase
     [Fact]
     public void SpeedUpWithTooFewCoinsOpensTheCoinStore()
     {
-        SaveStagesPassed(8);
-        PlayerPrefs.SetString("RiddleProgress", "3");
-        SaveBoxOpening(1, 5);
         PlayerPrefs.SetInt("Coins", 59);
-        StartGame();
-        RiddleManager.Singleton.OnRiddleStageClick(1);
+        OpenSpeedUp(5);
         Tap("NGUIRootUI/CenterAnchor/UIRiddleReduceTime/OpenImmediateBtn");
         Assert.Equal(59, PlayerPrefs.GetInt("Coins"));
         Assert.Equal(UIStore.StoreTab.COIN, Assert.IsType<UIStore>(LoginState.Instance.GetPopUpWindow()).CurTab);
@@ -114,11 +116,7 @@ public class WindowTests : TestBase
     [Fact]
     public void WatchingTheAdCutsTheHoursAndClosesWhenNoTimeIsLeft()
     {
-        SaveStagesPassed(8);
-        PlayerPrefs.SetString("RiddleProgress", "3");
-        SaveBoxOpening(1, 10);
-        StartGame();
-        RiddleManager.Singleton.OnRiddleStageClick(1);
+        OpenSpeedUp(10);
         Tap("NGUIRootUI/CenterAnchor/UIRiddleReduceTime/WatchVideoBtn");
         Assert.InRange(RiddleManager.Singleton.GetCountDownLeftTime(), 4 * 3600 - 1, 4 * 3600);
         Assert.NotNull(LoginState.Instance.GetPopUpWindow());

@@ -26,11 +26,6 @@ namespace UnityEngine
 
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
-
-        public override string ToString()
-        {
-            return "(" + x + ", " + y + ", " + z + ")";
-        }
     }
 
     /// <summary>Keeps the Euler angles it was made from.</summary>
@@ -61,6 +56,5 @@ namespace UnityEngine
 
     public struct Rect
     {
-        public float x, y, width, height;
     }
 }
