@@ -12,10 +12,10 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original)
         {
-            GameObject go = original as GameObject ?? ((Component)original).gameObject;
+            GameObject go = (GameObject)original;
             GameObject copy = go.Copy(null);
             copy.name = go.name + "(Clone)";
-            return original is Component ? copy.components[go.components.IndexOf((Component)original)] : copy;
+            return copy;
         }
 
         public static T Instantiate<T>(T original) where T : Object
@@ -25,15 +25,9 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            if (obj is GameObject go)
-            {
-                go.transform.parent = null;
-                GameObject.s_roots.Remove(go);
-            }
-            else if (obj is Component c)
-            {
-                c.gameObject.components.Remove(c);
-            }
+            GameObject go = (GameObject)obj;
+            go.transform.parent = null;
+            GameObject.s_roots.Remove(go);
         }
     }
 
@@ -46,8 +40,6 @@ namespace UnityEngine
         public bool activeSelf { get; private set; } = true;
         public Transform transform { get; }
         public GameObject gameObject { get { return this; } }
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) : this(name, true) { }
 
