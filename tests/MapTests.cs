@@ -71,7 +71,7 @@ public class MapTests : TestBase
     {
         PlayerPrefs.SetString("StageStars", "1,1,1,1,1,1,1,1");
         PlayerPrefs.SetString("RiddleProgress", "3,3");
-        PlayerPrefs.SetString("RiddleBoxEnd1", System.DateTime.Now.AddSeconds(100).Ticks.ToString());
+        SaveBoxOpening(1, 100 / 3600.0);
         StartGame();
         FractionNumber3D stars = Area.Find("RiddleStage2/Riddle2(Clone)").FindChild<FractionNumber3D>("NumberStar");
         Assert.Equal(new[] { 8, 15 }, new[] { stars.Numerator, stars.Denominator });
@@ -79,7 +79,7 @@ public class MapTests : TestBase
 
         TimeNumber3D time = Area.Find("RiddleStage1/Riddle4(Clone)").FindChild<TimeNumber3D>("NumberTime");
         Assert.InRange(time.Seconds, 99, 100);
-        PlayerPrefs.SetString("RiddleBoxEnd1", System.DateTime.Now.AddSeconds(40).Ticks.ToString());
+        SaveBoxOpening(1, 40 / 3600.0);
         FrameDriver.Frame();
         Assert.InRange(time.Seconds, 39, 40);
     }

@@ -50,6 +50,12 @@ public abstract class TestBase
         PlayerPrefs.SetString("StageStars", string.Join(",", System.Linq.Enumerable.Repeat(3, stages)));
     }
 
+    /// <summary>Player data of a riddle whose box is opening, done in the given hours.</summary>
+    protected static void SaveBoxOpening(int riddle, double hours)
+    {
+        PlayerPrefs.SetString("RiddleBoxEnd" + riddle, DateTime.Now.AddHours(hours).Ticks.ToString());
+    }
+
     /// <summary>A GameObject with T on it, set up and then run for one frame.</summary>
     protected static T Run<T>(Action<T> setUp, params Type[] others) where T : Component
     {

@@ -15,11 +15,6 @@ public class WindowTests : TestBase
         return list.GetChild(index);
     }
 
-    private static void SaveBoxOpening(int riddle, double hours)
-    {
-        PlayerPrefs.SetString("RiddleBoxEnd" + riddle, DateTime.Now.AddHours(hours).Ticks.ToString());
-    }
-
     /// <summary>A started game whose first riddle's box opens in the given hours, its speed-up window popped.</summary>
     private static void OpenSpeedUp(double hours)
     {
