@@ -174,11 +174,11 @@ public class CookyMapController : MapController
         }
 		base.RefreshRiddleFTUE(riddle, stage);
 
-		// A stage of -1 means no riddle guide should show, so any existing guide marker is
-		// removed.
+		// A stage of -1 means no riddle guide should show, so any existing guide marker, kept on
+		// the parent map, is removed.
 		if (stage == -1)
 		{
-			Transform riddle1 = riddle.Find("RiddlePoint");
+			Transform riddle1 = riddle.parent.Find("RiddlePoint");
 			if (riddle1 != null)
 			{
 				GameObject.Destroy(riddle1.gameObject);

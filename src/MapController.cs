@@ -93,12 +93,13 @@ public class MapController : MonoBehaviour
 
     /// <summary>
     /// Shows each riddle of the area in its state, keeping the countdowns ticking, and puts the
-    /// riddle guide on the first riddle whose box can be opened (stage -1 when there is none).
+    /// riddle guide on the first riddle whose box can be opened (stage -1, with the area's last
+    /// riddle, when there is none).
     /// </summary>
     private void RefreshRiddles()
     {
         m_riddleTimes.Clear();
-        Transform guide = m_curMapAreaObj.transform;
+        Transform guide = null;
         int guideStage = -1;
         for (int level = 1; level <= RiddleManager.Singleton.GetRiddleTotoalCount(); level++)
         {
@@ -114,10 +115,10 @@ public class MapController : MonoBehaviour
             {
                 m_riddleTimes.Add(new KeyValuePair<int, TimeNumber3D>(level, time));
             }
-            if (guideStage == -1 && RiddleManager.Singleton.GetLevelState(level) == RiddleManager.LevelState.CAN_OPEN)
+            if (guideStage == -1)
             {
                 guide = riddle;
-                guideStage = stage;
+                guideStage = RiddleManager.Singleton.GetLevelState(level) == RiddleManager.LevelState.CAN_OPEN ? stage : -1;
             }
         }
         RefreshRiddleFTUE(guide, guideStage);

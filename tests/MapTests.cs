@@ -62,7 +62,7 @@ public class MapTests : TestBase
 
         Transform marker = Area.Find("RiddlePoint");
         Assert.Equal(riddle1.localPosition, marker.localPosition);
-        MapController.Instance.RefreshRiddleFTUE(Area, -1);
+        MapController.Instance.RefreshRiddleFTUE(riddle1, -1);
         Assert.DoesNotContain(marker, Enumerable.Range(0, Area.childCount).Select(Area.GetChild));
     }
 
