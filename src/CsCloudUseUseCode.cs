@@ -180,5 +180,15 @@ public class CloudFriends : CloudObject
     /// <summary>
     /// 好友列表
     /// </summary>
-    public string Friends { get; set; }
+    public string Friends
+    {
+        get
+        {
+            return Get<string>("Value1");
+        }
+        set
+        {
+            this["Value1"] = value;
+        }
+    }
 }

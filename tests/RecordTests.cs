@@ -26,7 +26,9 @@ public class RecordTests : TestBase
         var pub = new CloudUserPublicData { Sentiment = 5, SentimentChance = 7 };
         Assert.Equal((int)EBackUpDataType.PublicData, pub["DataType"]);
         Assert.Equal(7, pub.SentimentChance);
-        Assert.Equal((int)EBackUpDataType.FriendsInfo, new CloudFriends()["DataType"]);
+        var friends = new CloudFriends { Friends = "f1,f2" };
+        Assert.Equal((int)EBackUpDataType.FriendsInfo, friends["DataType"]);
+        Assert.Equal("f1,f2", friends["Value1"]);
     }
 
     [Fact]
