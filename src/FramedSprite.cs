@@ -23,7 +23,7 @@ public class FramedSprite : MonoBehaviour {
         m_sprite = GetComponent<UISprite>();
         m_lastFrameTime = Timer.GetSysTimeSinceStartUp();
         // Starts on a random frame so copies of the same animation do not play in lockstep.
-        curFrame = Random.Range(0, 8);
+        randFrameStart = Random.Range(0, 8);
     }
 
     public void ResetToBeginningPos()

@@ -34,7 +34,13 @@ public class SceneMotionTests : TestBase
         FrameDriver.Frame(0.2f);
         Assert.Equal("f" + (frame % 4 + 1), sprite.spriteName);
 
-        FramedSprite once = Run<FramedSprite>(f => { f.prefix = "g"; f.frameCount = 4; f.frameRate = 10; f.bLoop = false; f.defaultSprite = "idle"; });
+        FramedSprite once = null;
+        for (int i = 0; i < 8; i++)
+        {
+            // Each copy starts at a random offset, yet plays its frames before stopping.
+            once = Run<FramedSprite>(f => { f.prefix = "g"; f.frameCount = 4; f.frameRate = 10; f.bLoop = false; f.defaultSprite = "idle"; });
+            Assert.NotEqual("idle", once.GetComponent<UISprite>().spriteName);
+        }
         FrameDriver.RunFrames(5, 0.2f);
         Assert.Equal("idle", once.GetComponent<UISprite>().spriteName);
     }
