@@ -169,9 +169,9 @@ public class CustomConfig
 			CapsConfig.MapAreaEndPoszArray = new float[posz.Length];
 			for (int i = 0; i < CapsConfig.MapAreaEndPoszArray.Length; i++)
 			{
-				// Convert.ToSingle reads the number using the current culture, and a value it
-				// cannot read throws an exception.
-				CapsConfig.MapAreaEndPoszArray[i] = Convert.ToSingle(posz[i]);
+				// The config writes dot decimals whatever the device's culture; a value it cannot
+				// read throws an exception.
+				CapsConfig.MapAreaEndPoszArray[i] = Convert.ToSingle(posz[i], System.Globalization.CultureInfo.InvariantCulture);
 			}
 
         }

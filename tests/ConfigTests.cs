@@ -45,6 +45,7 @@ public class ConfigTests : TestBase
     [Fact]
     public void BuildConfigReadsListsAndKeepsMissingKeys()
     {
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
         CustomConfig.InitBuildConfig(new ConfigOperator("CoinBase=10,20,30\nCoinExtra=1, 2\nMapAreaEndPosZ=12.5,40"));
         Assert.Equal(new[] { 10, 20, 30 }, CustomConfig.CoinBase);
         Assert.Equal(new[] { 1, 2 }, CustomConfig.CoinExtra);

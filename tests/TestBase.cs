@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -6,8 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts from an empty scene, no saved data and this build's settings, and reads what
-/// the game and the stand-ins log.
+/// Each test starts from an empty scene, no saved data, this build's settings and the invariant
+/// culture, and reads what the game and the stand-ins log.
 /// </summary>
 public abstract class TestBase
 {
@@ -21,6 +22,7 @@ public abstract class TestBase
         GlobalVars.InitFinished = false;
         GlobalVars.CurAppFlow = TAppFlow.Map;
         GlobalVars.InMapNeedPopWindowQueue.Clear();
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Console.SetOut(Log);
     }
 
