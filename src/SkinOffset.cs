@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 [ExecuteInEditMode]
 public class SkinOffset : MonoBehaviour {
-    bool bInited = false;
+    [SerializeField] bool bInited = false;
 
 	// Use this for initialization
 	void Start () {

@@ -1,5 +1,5 @@
 // Stand-in for Unity's static services (Random, Time, Screen, Debug, Application, Resources,
-// TextAsset, PlayerPrefs, ExecuteInEditMode). Resources gives the text of a shipped
+// TextAsset, PlayerPrefs, ExecuteInEditMode, SerializeField). Resources gives the text of a shipped
 // Resources/<path>.txt, or a blank placeholder object for missing art. Not the engine.
 using System;
 using System.Collections.Generic;
@@ -54,6 +54,11 @@ namespace UnityEngine
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ExecuteInEditModeAttribute : Attribute
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class SerializeFieldAttribute : Attribute
     {
     }
 
