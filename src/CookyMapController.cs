@@ -30,16 +30,16 @@ public class CookyMapController : MapController
         var meshAtlas = stageTrans.FindComponent<MeshAtlas>("Point");
 		// StageStars is indexed from zero while stage numbers start at 1, so stage 1 reads
 		// StageStars[0]; stageNum must be at least 1.
-		int num = LocalUser.Current.StageStars[stageNum - 1];
+		int stars = LocalUser.Current.StageStars[stageNum - 1];
 		// A stage listed in CapsConfig.HardStages gets the "_hard" variant of the same star
 		// sprite, e.g. 2 stars gives "MapPointStar2_hard" instead of "MapPointStar2".
 		if(CapsConfig.HardStages.Count(p=>p.StageNum == stageNum) > 0)
 		{
-            meshAtlas.spriteName = string.Concat("MapPointStar", num, "_hard");
+            meshAtlas.spriteName = string.Concat("MapPointStar", stars, "_hard");
 		}
 		else
 		{
-            meshAtlas.spriteName = string.Concat("MapPointStar", num);
+            meshAtlas.spriteName = string.Concat("MapPointStar", stars);
 		}
 	}
 
@@ -83,10 +83,7 @@ public class CookyMapController : MapController
 	protected override void RefreshCurrentBlocker(Transform blocktrans,int blockStage,BlockerState state)
     {
 		base.RefreshCurrentBlocker(blocktrans, blockStage, state);
-        Transform bgObj = null;
-        Transform pointObj = null;
-
-        pointObj = blocktrans.FindComponent<Transform>("Point");
+        Transform pointObj = blocktrans.FindComponent<Transform>("Point");
 
 
 		// Blocker objects are numbered from 1 in the order of this map's blocker list, so the
@@ -94,7 +91,7 @@ public class CookyMapController : MapController
 		// returns -1 and the name becomes "Blocker0Passed".
 		int startIndex = CapsConfig.MapBlockers[m_curMapIndex].FindIndex(p => p.Stage == blockStage) + 1;
 
-		bgObj = m_curMapAreaObj.transform.FindComponent<Transform>("Blocker"  + startIndex + "Passed");
+		Transform bgObj = m_curMapAreaObj.transform.FindComponent<Transform>("Blocker"  + startIndex + "Passed");
 
         if (BlockerState.Locked == state)
         {
@@ -125,38 +122,38 @@ public class CookyMapController : MapController
 		// The prefab name ends in the numeric value of the level state, so each state has its own
 		// prefab.
 		GameObject riddlePrefab = Resources.Load("StartObjects/Riddle/Riddle" + levelState.ToInt()) as GameObject;
-		var coinObj = GameObject.Instantiate<GameObject>(riddlePrefab);
-		coinObj.transform.parent = parent;
-		coinObj.transform.localPosition = Vector3.zero;
-		coinObj.transform.localScale = Vector3.one;
-		coinObj.transform.localRotation = Quaternion.Euler(0, 0, 0);
+		var riddleObj = GameObject.Instantiate<GameObject>(riddlePrefab);
+		riddleObj.transform.parent = parent;
+		riddleObj.transform.localPosition = Vector3.zero;
+		riddleObj.transform.localScale = Vector3.one;
+		riddleObj.transform.localRotation = Quaternion.Euler(0, 0, 0);
 		switch (levelState)
 		{
 		case RiddleManager.LevelState.LOCKED:
-			FractionNumber3D fraction1 = coinObj.transform.FindChild<FractionNumber3D>("NumberPassed");
+			FractionNumber3D progressFraction = riddleObj.transform.FindChild<FractionNumber3D>("NumberPassed");
 			// RiddleProgress is indexed from zero for levels starting at 1; a locked riddle shows
 			// its progress out of 3.
-			fraction1.SetNumber(LocalUser.Current.RiddleProgress[level - 1], 3);
+			progressFraction.SetNumber(LocalUser.Current.RiddleProgress[level - 1], 3);
 			break;
 		case RiddleManager.LevelState.CAN_NOT_OPEN:
 		case RiddleManager.LevelState.CAN_OPEN:
-			FractionNumber3D fraction = coinObj.transform.FindChild<FractionNumber3D>("NumberStar");
+			FractionNumber3D starFraction = riddleObj.transform.FindChild<FractionNumber3D>("NumberStar");
 			int curStar = LocalUser.Current.TotalStar;
 			int levelStar = RiddleManager.Singleton.GetTotalStar(level);
 			// The star count is drawn red while the player still lacks the stars this riddle
 			// needs, green once they have enough.
 			if (curStar < levelStar)
 			{
-				fraction.NumeratorSurName = "RiddleProgressRedNum";
+				starFraction.NumeratorSurName = "RiddleProgressRedNum";
 			}
 			else
 			{
-				fraction.NumeratorSurName = "RiddleProgressGreenNum";
+				starFraction.NumeratorSurName = "RiddleProgressGreenNum";
 			}
-			fraction.SetNumber(curStar, levelStar);
+			starFraction.SetNumber(curStar, levelStar);
 			break;
 		case RiddleManager.LevelState.OPENING:
-			TimeNumber3D timeNumber = coinObj.transform.FindChild<TimeNumber3D>("NumberTime");
+			TimeNumber3D timeNumber = riddleObj.transform.FindChild<TimeNumber3D>("NumberTime");
 			timeNumber.SetSecond(RiddleManager.Singleton.GetCountDownLeftTime(level));
 			// Only the opening state returns the countdown display, so the caller can keep it
 			// ticking; every other state returns null.
@@ -178,29 +175,29 @@ public class CookyMapController : MapController
 		// the parent map, is removed.
 		if (stage == -1)
 		{
-			Transform riddle1 = riddle.parent.Find("RiddlePoint");
-			if (riddle1 != null)
+			Transform oldRiddlePoint = riddle.parent.Find("RiddlePoint");
+			if (oldRiddlePoint != null)
 			{
-				GameObject.Destroy(riddle1.gameObject);
+				GameObject.Destroy(oldRiddlePoint.gameObject);
 			}
 			return;
 		}
 		Transform map = riddle.parent;
 		// The guide marker is looked up on the parent map and reused, so there is at most one per
 		// map.
-		Transform riddle2 = map.Find("RiddlePoint");
-        if(riddle2 == null)
+		Transform riddlePoint = map.Find("RiddlePoint");
+        if(riddlePoint == null)
         {
 			GameObject riddlePrefab = Resources.Load("StartObjects/Riddle/RiddlePoint") as GameObject;
-			riddle2 = GameObject.Instantiate<GameObject>(riddlePrefab).transform;
-			riddle2.name = "RiddlePoint";
+			riddlePoint = GameObject.Instantiate<GameObject>(riddlePrefab).transform;
+			riddlePoint.name = "RiddlePoint";
         }
 		// The marker is placed as a sibling of the riddle and copies its local transform so it
 		// sits on the riddle.
-		riddle2.transform.parent = map;
-		riddle2.transform.localPosition = riddle.localPosition;
-		riddle2.transform.localScale = riddle.localScale;
-		riddle2.transform.localRotation = riddle.localRotation;
+		riddlePoint.parent = map;
+		riddlePoint.localPosition = riddle.localPosition;
+		riddlePoint.localScale = riddle.localScale;
+		riddlePoint.localRotation = riddle.localRotation;
 	}
 
 	/// <summary>
@@ -222,12 +219,12 @@ public class CookyMapController : MapController
         {
             if (m_eggParticle != null)
             {
-                m_eggParticle.gameObject.SetActive(true);
+                m_eggParticle.SetActive(true);
                 // The particle is hidden again after 3 seconds. Each shown effect adds its own
                 // timer.
                 Timer.AddDelayFunc(3, () =>
                 {
-                    m_eggParticle.gameObject.SetActive(false);
+                    m_eggParticle.SetActive(false);
                 });
             }
             else
