@@ -31,15 +31,15 @@ public class CookyApplication : Match3Application
         string tmpUIFilePath = @"LoadingPanel";
         // Assumes the prefab and NGUIRootUI exist. A missing prefab makes the cast null and the
         // next line throws.
-        UnityEngine.Object mLoadingPanelPerfab = Resources.Load("UIPerfab/" + tmpUIFilePath);
+        UnityEngine.Object tmpLoadingPanelPrefab = Resources.Load("UIPerfab/" + tmpUIFilePath);
         Timer.LogTick(1,"Loading Step 2");
-        GameObject m_LoadingPanel = UnityEngine.Object.Instantiate(mLoadingPanelPerfab) as GameObject;
-        m_LoadingPanel.transform.parent = tmpRootUI.transform;
+        GameObject tmpLoadingPanel = UnityEngine.Object.Instantiate(tmpLoadingPanelPrefab) as GameObject;
+        tmpLoadingPanel.transform.parent = tmpRootUI.transform;
         // Reparenting can change the local transform, so position and scale are reset. The rename
         // drops Unity's "(Clone)" suffix.
-        m_LoadingPanel.transform.localPosition = Vector3.zero;
-        m_LoadingPanel.transform.localScale = Vector3.one;
-        m_LoadingPanel.name = tmpUIFilePath;
+        tmpLoadingPanel.transform.localPosition = Vector3.zero;
+        tmpLoadingPanel.transform.localScale = Vector3.one;
+        tmpLoadingPanel.name = tmpUIFilePath;
         Timer.LogTick(1,"Loading Step 3");
         // The loading panel is built first so it is on screen while base initialisation runs.
         base.Init();
@@ -72,8 +72,8 @@ public class CookyApplication : Match3Application
         // key is kept.
         if (DB.GetInt("TimeBag") > 0 && DB.HasKey("TimeBagExpireDate"))
         {
-            DateTime tmpM = new DateTime(DB.GetLong("TimeBagExpireDate"));
-            if ((tmpM - GlobalVars.TimeNow).TotalSeconds <= 0)
+            DateTime tmpExpireDate = new DateTime(DB.GetLong("TimeBagExpireDate"));
+            if ((tmpExpireDate - GlobalVars.TimeNow).TotalSeconds <= 0)
             {
                 DB.DeleteKey("TimeBag");
             }
@@ -158,8 +158,8 @@ public class CookyApplication : Match3Application
         {
             // Angle in degrees is -7.2 × progress - 30 × seconds: a steady 30°/s spin plus two
             // turns across the bar.
-            float p = 3000 * Time.realtimeSinceStartup;
-            m_loadingHead.transform.localRotation = UnityEngine.Quaternion.Euler(0f, 0f, (-720.0f * LoadingProgress - p) / 100.0f);
+            float spin = 3000 * Time.realtimeSinceStartup;
+            m_loadingHead.transform.localRotation = Quaternion.Euler(0f, 0f, (-720.0f * LoadingProgress - spin) / 100.0f);
 
         }
         else
