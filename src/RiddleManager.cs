@@ -154,11 +154,6 @@ public class RiddleManager
         return new List<CloudFriendData>();
     }
 
-    public int GetHelpFriendCount()
-    {
-        return GetHelpedFriends().Count;
-    }
-
     public HashSet<string> GetRecievedHelpFriends(int level)
     {
         return new HashSet<string>();

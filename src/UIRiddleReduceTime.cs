@@ -23,7 +23,7 @@ public class UIRiddleReduceTime : UIWindow {
 
         AddChildComponentMouseClick("CloseBtn", OnClose);
         AddChildComponentMouseClick("OpenImmediateBtn", OnOpenImmediate);
-        AddChildComponentMouseClick("WatchVideoBtn", OnAskFriendHelp);
+        AddChildComponentMouseClick("WatchVideoBtn", OnWatchVideo);
         m_timeCountDown = GetChildComponent<UILabel>("OpenBoxTimeTxt");
 
         if (GameEnviroment.Instance.CurSkin == SkinName.JellyJam)
@@ -44,15 +44,12 @@ public class UIRiddleReduceTime : UIWindow {
 
         m_listFriendData = RiddleManager.Singleton.GetHelpedFriends();
 
-        int currenthelpcount = RiddleManager.Singleton.GetHelpFriendCount();
-        int immediateTime = RiddleManager.Singleton.GetImmediateOpenGold();
-        this.GetChildComponent<UILabel>("UnlockGoldTxt").text = immediateTime.ToString();
-        this.GetChildComponent<UILabel>("UnlockGoldHintTxt").text = string.Format( Localization.Get("UIRiddleUnlockGoldHint"), immediateTime);
+        int immediateGold = RiddleManager.Singleton.GetImmediateOpenGold();
+        this.GetChildComponent<UILabel>("UnlockGoldTxt").text = immediateGold.ToString();
+        this.GetChildComponent<UILabel>("UnlockGoldHintTxt").text = string.Format( Localization.Get("UIRiddleUnlockGoldHint"), immediateGold);
 
         // This text is built in English and is not looked up through Localization.
         this.GetChildComponent<UILabel>("IntroText0").text = "Watch video to reduce time for " + m_cdtime.ToString() + " hours.";
-
-        RiddleRuleData data = RiddleManager.Singleton.GetCurrentRuleData();
 
         // The ad button is only enabled when an ad can be shown when the popup opens; it is not
         // checked again while it stays open.
@@ -92,19 +89,19 @@ public class UIRiddleReduceTime : UIWindow {
     /// </summary>
     void OnOpenImmediate()
     {
-        int immediateTime = RiddleManager.Singleton.GetImmediateOpenGold();
-        if (PaymentManager.GetInstance().ConsumeCoins(immediateTime))
+        int immediateGold = RiddleManager.Singleton.GetImmediateOpenGold();
+        if (PaymentManager.GetInstance().ConsumeCoins(immediateGold))
         {
             // Each stage has four reward slots, so stage 2 at progress 1 writes to slot 5 of
             // OpenBoxUseGold.
             int curIndex = ((RiddleManager.Singleton.CurStageNum - 1) * 4);
             curIndex += RiddleManager.Singleton.GetCurrentRewardProgress();
-            LocalUser.Current.GameStatistics.OpenBoxUseGold[curIndex] += immediateTime;
+            LocalUser.Current.GameStatistics.OpenBoxUseGold[curIndex] += immediateGold;
 
             if (GameEnviroment.Instance.EnableGA)
             {
                 GameAnalyticsSDK.Wrapper.GA_Wrapper.AddDesignEvent("Riddle:" + PurchasedItem.Item_OpenRiddle.ToString() + "_Gold");
-                GameAnalyticsSDK.Wrapper.GA_Wrapper.AddResourceEvent(GameAnalyticsSDK.GAResourceFlowType.Sink, "Coins", immediateTime, "InRiddle", PurchasedItem.Item_OpenRiddle.ToString());
+                GameAnalyticsSDK.Wrapper.GA_Wrapper.AddResourceEvent(GameAnalyticsSDK.GAResourceFlowType.Sink, "Coins", immediateGold, "InRiddle", PurchasedItem.Item_OpenRiddle.ToString());
             }
             RiddleManager.Singleton.ImmediateGetReward();
             LoginState.Instance.ClosePopUpWindow();
@@ -123,27 +120,25 @@ public class UIRiddleReduceTime : UIWindow {
         }
     }
 
-    void OnAskFriendHelp()
+    void OnWatchVideo()
     {
+        if(GlobalVars.Ads.IsGiftAdAvailable(videoId))
         {
-            if(GlobalVars.Ads.IsGiftAdAvailable(videoId))
+            // The callback runs only after the ad has been watched; it shortens the wait and
+            // closes the popup if no time is left.
+            GlobalVars.Ads.ShowGiftAd(() =>
             {
-                // The callback runs only after the ad has been watched; it shortens the wait and
-                // closes the popup if no time is left.
-                GlobalVars.Ads.ShowGiftAd(() =>
+                RiddleManager.Singleton.ReduceTime(m_cdtime);
+                m_end = DateTime.Now.AddSeconds(RiddleManager.Singleton.GetCountDownLeftTime());
+                if (RiddleManager.Singleton.GetCountDownLeftTime() == 0)
                 {
-                    RiddleManager.Singleton.ReduceTime(m_cdtime);
-                    m_end = DateTime.Now.AddSeconds(RiddleManager.Singleton.GetCountDownLeftTime());
-                    if (RiddleManager.Singleton.GetCountDownLeftTime() == 0)
-                    {
-                        LoginState.Instance.ClosePopUpWindow();
-                    }
-                    if (GameEnviroment.Instance.EnableGA)
-                    {
-                        GameAnalyticsSDK.Wrapper.GA_Wrapper.AddDesignEvent("Ads:Reduce Riddle Time");
-                    }
-                }, videoId);
-            }
+                    LoginState.Instance.ClosePopUpWindow();
+                }
+                if (GameEnviroment.Instance.EnableGA)
+                {
+                    GameAnalyticsSDK.Wrapper.GA_Wrapper.AddDesignEvent("Ads:Reduce Riddle Time");
+                }
+            }, videoId);
         }
     }
 
