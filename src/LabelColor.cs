@@ -27,9 +27,7 @@ public class LabelColor : MonoBehaviour {
     /// </summary>
     public static Color intToColor(uint val)
     {
-        Color color;
-        color = new Color((val >> 24) / 255.0f, ((val >> 16) % 256) / 255.0f, ((val >> 8) % 256) / 255.0f, (val % 256) / 255.0f);
-        return color;
+        return new Color((val >> 24) / 255.0f, ((val >> 16) % 256) / 255.0f, ((val >> 8) % 256) / 255.0f, (val % 256) / 255.0f);
     }
 
     /// <summary>

@@ -10,7 +10,7 @@ public class LabelFont3Localize : MonoBehaviour {
         {
             UILabel label = GetComponent<UILabel>();
             label.effectStyle = UILabel.Effect.Outline;
-            label.fontSize = (40 + 2);
+            label.fontSize = 42;
             label.spacingX = 0;
             label.transform.localPosition = new Vector3(label.transform.localPosition.x, label.transform.localPosition.y - 8, label.transform.localPosition.z);
             label.effectColor = new Color(0.2f, 0.149f, 0.07f);
