@@ -23,8 +23,8 @@ public class LayerMovement : MonoBehaviour {
         {
             // Carries the overshoot over: at x = -515 with EndX -510 and StartX 510, the layer
             // reappears at 505.
-            float t = EndX - x;
-            x = StartX - t;
+            float overshoot = EndX - x;
+            x = StartX - overshoot;
         }
         transform.localPosition = new Vector3(x, transform.localPosition.y, transform.localPosition.z);
 	}
