@@ -10,7 +10,7 @@ public class CustomConfig
     /// A negative acceleration slows the lucky draw wheel from its start speed of 800 by 80 per
     /// unit of time.
     /// </summary>
-    public static float LuckyDrawAccelerate = 80*-1;
+    public static float LuckyDrawAccelerate = -80;
 
     /// <summary>
     /// These defaults stay in effect only until Init overwrites them from configuration.
