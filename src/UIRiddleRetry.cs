@@ -207,10 +207,10 @@ public class UIRiddleRetry : UIWindow
         number.SetNumber(pStar, tStar);
     }
 
-    private static void RefreshRiddleCanGet(Transform riddle, bool b)
+    private static void RefreshRiddleCanGet(Transform riddle, bool canOpen)
     {
         UILabel unlockLevel = riddle.FindChild<UILabel>("UnlockTxt");
-        if (b)
+        if (canOpen)
         {
             unlockLevel.text = Localization.Get("UIRiddleRetryCanOpen");
         }
