@@ -133,7 +133,7 @@ public class CookyMapController : MapController
 			FractionNumber3D progressFraction = riddleObj.transform.FindChild<FractionNumber3D>("NumberPassed");
 			// RiddleProgress is indexed from zero for levels starting at 1; a locked riddle shows
 			// its progress out of 3.
-			progressFraction.SetNumber(LocalUser.Current.RiddleProgress[level - 1], 3);
+			progressFraction.SetNumber(LocalUser.Current.RiddleProgress[level - 1], RiddleManager.SubLevelCount);
 			break;
 		case RiddleManager.LevelState.CAN_NOT_OPEN:
 		case RiddleManager.LevelState.CAN_OPEN:

@@ -184,7 +184,7 @@ public class UIRiddleRetry : UIWindow
     {
         FractionNumber number = riddle.FindChild<FractionNumber>("NumberProgress");
         // Progress is shown out of 3.
-        number.SetNumber(LocalUser.Current.RiddleProgress[index], 3);
+        number.SetNumber(LocalUser.Current.RiddleProgress[index], RiddleManager.SubLevelCount);
     }
 
     private static void RefreshRiddleStar(Transform riddle, int index)
