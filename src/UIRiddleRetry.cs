@@ -29,7 +29,7 @@ public class UIRiddleRetry : UIWindow
         {
             if (i != 0)
             {
-                GameObject item = GameObject.Instantiate(goFirstItem.gameObject) as GameObject;
+                GameObject item = GameObject.Instantiate(goFirstItem.gameObject);
                 item.transform.parent = m_list.transform;
                 item.transform.localPosition = goFirstItem.localPosition;
                 item.transform.localScale = Vector3.one;
@@ -123,7 +123,7 @@ public class UIRiddleRetry : UIWindow
         // Riddle plus the state's number.
         NGUITools.DestroyChildren(goRiddle);
         Transform tmpRiddle = m_riddles.Find("Riddle" + state.ToInt());
-        GameObject goNew = GameObject.Instantiate(tmpRiddle.gameObject) as GameObject;
+        GameObject goNew = GameObject.Instantiate(tmpRiddle.gameObject);
         goNew.transform.parent = goRiddle;
         goNew.transform.localPosition = Vector3.zero;
         goNew.transform.localScale = Vector3.one;
